@@ -164,7 +164,7 @@ namespace SolriVan.Packages.Components.Toast
             else
             {
                 // A new toast replaces the current one immediately; the earlier toast's pending
-                // dismissal still fires and will clear this newer one early.
+                // dismissal still fires but leaves this newer one shown.
                 toast = newToast; 
             }
 
@@ -188,10 +188,10 @@ namespace SolriVan.Packages.Components.Toast
             // already-removed toast is a no-op.
             toasts?.Remove(_toast);  // Remove the toast from the list (for persisted toasts)
 
-            if (toast != null)
+            if (toast == _toast)
             {
-                // Resets regardless of which toast expired, because toast is never null after
-                // construction; the empty Message then hides the single-toast markup.
+                // Resets only when the expired toast is still the one shown; the empty Message then
+                // hides the single-toast markup.
                 toast = new ToastModel();  // Reset the single toast model (for non-persisted toasts)
             }
 
