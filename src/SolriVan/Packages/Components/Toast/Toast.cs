@@ -34,7 +34,7 @@ namespace SolriVan.Packages.Components.Toast
         private ToastModel? toast = new ToastModel();
 
         // Render the toast container at the requested position
-        protected override void BuildRenderTree(RenderTreeBuilder __builder)
+        protected override void BuildRenderTree(RenderTreeBuilder builder)
         {
             // Position is compared case-insensitively, so any value other than "Bottom" (including
             // null-safe mismatches like "top" or "Left") renders the top container; a null
@@ -45,9 +45,9 @@ namespace SolriVan.Packages.Components.Toast
             // attributes.
             var offset = atBottom ? 0 : 34;
 
-            __builder.OpenElement(offset, "div");
-            __builder.AddAttribute(offset + 1, "class", atBottom ? "bottom-toast-container rounded" : "top-toast-container rounded");
-            __builder.AddAttribute(offset + 2, ScopeAttribute);
+            builder.OpenElement(offset, "div");
+            builder.AddAttribute(offset + 1, "class", atBottom ? "bottom-toast-container rounded" : "top-toast-container rounded");
+            builder.AddAttribute(offset + 2, ScopeAttribute);
 
             if (Persist)
             {
@@ -56,18 +56,18 @@ namespace SolriVan.Packages.Components.Toast
                 // it.
                 foreach (var item in toasts)
                 {
-                    RenderPersistedToast(__builder, item, offset);
+                    RenderPersistedToast(builder, item, offset);
                 }
             }
             else if (!string.IsNullOrEmpty(toast.Message))
             {
-                RenderSingleToast(__builder, offset);
+                RenderSingleToast(builder, offset);
             }
 
-            __builder.CloseElement();
+            builder.CloseElement();
             // Sequence 68 sits above both ranges, so the style block keeps one fixed slot
             // whichever position is rendered.
-            __builder.AddMarkupContent(68, ToastStyles);
+            builder.AddMarkupContent(68, ToastStyles);
         }
 
         // Render one entry of the persisted toast list
@@ -182,13 +182,13 @@ namespace SolriVan.Packages.Components.Toast
         }
 
         // Method to dismiss a specific toast
-        private void DismissToast(ToastModel _toast)
+        private void DismissToast(ToastModel expiredToast)
         {
             // Removal is by reference, so only this exact instance leaves the list; removing an
             // already-removed toast is a no-op.
-            toasts?.Remove(_toast);  // Remove the toast from the list (for persisted toasts)
+            toasts?.Remove(expiredToast);  // Remove the toast from the list (for persisted toasts)
 
-            if (toast == _toast)
+            if (toast == expiredToast)
             {
                 // Resets only when the expired toast is still the one shown; the empty Message then
                 // hides the single-toast markup.
