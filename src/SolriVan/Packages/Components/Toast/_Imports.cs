@@ -6,7 +6,6 @@ using global::System.Linq;
 using global::System.Threading.Tasks;
 using global::Microsoft.AspNetCore.Components.Routing;
 using Microsoft.AspNetCore.Components;
-#pragma warning disable 1591
 
 namespace SolriVan.Packages.Components.Toast
 {
@@ -16,12 +15,9 @@ namespace SolriVan.Packages.Components.Toast
     /// </summary>
     public class _Imports: ComponentBase
     {
-        #pragma warning restore 219
-        #pragma warning disable 1998
-        protected override void BuildRenderTree(Microsoft.AspNetCore.Components.Rendering.RenderTreeBuilder __builder)
+        protected override void BuildRenderTree(Microsoft.AspNetCore.Components.Rendering.RenderTreeBuilder builder)
         {
         }
-        #pragma warning restore 1998
     }
 }
 #pragma warning restore 1591
