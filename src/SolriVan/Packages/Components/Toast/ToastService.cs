@@ -1,5 +1,3 @@
-using System.ComponentModel.DataAnnotations;
-
 namespace SolriVan.Packages.Components.Toast
 {
     /// <summary>
